@@ -54,7 +54,7 @@ public static class Jogo
 		Objeto("PAUSE");
 		menu.musica = Com<AudioSource>("musica");
 		menu.musica.Play();
-		menu.pausetext = Objeto("pausetext", 0, false);
+		menu.pausetext = Objeto("MENUP", 0, false); // a tela de pausa é o botão que volta ao menu
 
 		var parede = Com<ParedeFINISH>("Parede", -9);
 		parede.dificuldade = cena == "JogoF" ? "FACIL" : cena == "JogoM" ? "MEDIO" : "DIFICIL";
@@ -139,7 +139,7 @@ public static class Jogo
 				+ string.Concat(Engine.objects.Where(o => o.tag == "Alvo").Select(o => $" alvo em ({o.transform.position.x:0.#}; {o.transform.position.y:0})")));
 			tela.Add($"corpo {Achar("Player").transform.rotation.eulerAngles.z:0.#} cabeça {Achar("Playercabeça").transform.rotation.eulerAngles.z:0.#}"
 				+ (Achar("playerdireita").activeSelf ? " virado à direita" : " virado à esquerda"));
-			tela.Add(Achar("pausetext").activeSelf ? "pausado" : "jogando");
+			tela.Add(Achar("MENUP").activeSelf ? "pausado" : "jogando");
 		}
 		return string.Join(" | ", tela);
 	}

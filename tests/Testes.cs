@@ -65,6 +65,8 @@ public class Testes
 		Assert.EndsWith("jogando", Jogar("PAUSE", "60"));
 		Assert.True(Tocando("musica"));
 		Assert.True(alvo.transform.position.x < x);
+		Jogar("PAUSE", "MENUP", "JOGAR", "CliqueFACIL");
+		Assert.Contains("alvos 1", Jogo.Comando("70"));
 	}
 
 	[Fact]

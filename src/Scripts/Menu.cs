@@ -101,6 +101,7 @@ public class Menu : MonoBehaviour {
 
 	public void MENUP(){
 		botão2.Play();
+		Time.timeScale = 1;
 		Application.LoadLevel ("MenuPrincipal");
 	}
 
