@@ -20,7 +20,7 @@ public class Testes
 	static float Angulo(string nome) => Jogo.Achar(nome).transform.rotation.eulerAngles.z;
 
 	[Fact]
-	public void J1_JogarMostraAsDificuldades()
+	public void JogarMostraAsDificuldades()
 	{
 		Jogo.Carregar("MenuPrincipal");
 		Assert.DoesNotContain("CliqueFACIL", Jogo.Comando("1"));
@@ -32,7 +32,7 @@ public class Testes
 	[InlineData("CliqueFACIL", "JogoF", "FACIL", "♥♥♥♥♥")]
 	[InlineData("CliqueMEDIO", "JogoM", "MEDIO", "♥♥♥")]
 	[InlineData("CliqueDIFICIL", "JogoD", "DIFICIL", "♥♥")]
-	public void J2_DificuldadeCarregaOJogo(string botão, string cena, string dificuldade, string corações)
+	public void DificuldadeCarregaOJogo(string botão, string cena, string dificuldade, string corações)
 	{
 		Jogo.Carregar("MenuPrincipal");
 		Assert.StartsWith(cena + " | Pontos: 0 | botões: PAUSE | corações " + corações + " |", Jogar("JOGAR", botão));
@@ -40,7 +40,7 @@ public class Testes
 	}
 
 	[Fact]
-	public void J3_InfosManualEVoltar()
+	public void InfosManualEVoltar()
 	{
 		Jogo.Carregar("MenuPrincipal");
 		Assert.StartsWith("Infos |", Jogo.Comando("INFOS"));
@@ -51,7 +51,7 @@ public class Testes
 	}
 
 	[Fact]
-	public void J4_PausaParaOTempoEVolta()
+	public void PausaParaOTempoEVolta()
 	{
 		Jogo.Carregar("JogoF");
 		Jogo.Comando("70");
@@ -70,7 +70,7 @@ public class Testes
 	}
 
 	[Fact]
-	public void J5_MiraGiraCorpoECabeça()
+	public void MiraGiraCorpoECabeça()
 	{
 		Jogo.Carregar("JogoF");
 		Assert.Contains("corpo 70 cabeça 30 virado à direita", Jogo.Comando("Vertical 1"));
@@ -80,7 +80,7 @@ public class Testes
 	}
 
 	[Fact]
-	public void J6_ViraParaOsDoisLados()
+	public void ViraParaOsDoisLados()
 	{
 		Jogo.Carregar("JogoF");
 		Jogo.Comando("LeftArrow");
@@ -94,7 +94,7 @@ public class Testes
 	[Theory]
 	[InlineData("RightArrow", 1)]
 	[InlineData("LeftArrow", -1)]
-	public void J7_WDisparaParaOLadoVirado(string lado, int sinal)
+	public void WDisparaParaOLadoVirado(string lado, int sinal)
 	{
 		Jogo.Carregar("JogoF");
 		Jogar(lado, "Vertical 1", "W");
@@ -108,7 +108,7 @@ public class Testes
 	}
 
 	[Fact]
-	public void J8_FlechaNoAlvoMarcaUmPonto()
+	public void FlechaNoAlvoMarcaUmPonto()
 	{
 		Jogo.Carregar("JogoF");
 		Jogo.Comando("70");
@@ -124,7 +124,7 @@ public class Testes
 	[InlineData(0, 5)]
 	[InlineData(25, 4)]
 	[InlineData(55, 1)]
-	public void J9_AlvosChegamCadaVezMaisRapido(int pontos, int intervalo)
+	public void AlvosChegamCadaVezMaisRapido(int pontos, int intervalo)
 	{
 		Flecha.pontosjog = pontos;
 		Jogo.Carregar("JogoF");
@@ -140,7 +140,7 @@ public class Testes
 	[InlineData(0, -1.5, 20)]
 	[InlineData(15, -2.5, 13)]
 	[InlineData(55, -6.5, 5)]
-	public void J10_AlvosAceleramComOsPontos(int pontos, float velocidade, int vida)
+	public void AlvosAceleramComOsPontos(int pontos, float velocidade, int vida)
 	{
 		Flecha.pontosjog = pontos;
 		Jogo.Carregar("JogoF");
@@ -156,7 +156,7 @@ public class Testes
 	}
 
 	[Fact]
-	public void J11_AlvoNaParedeTiraUmCoração()
+	public void AlvoNaParedeTiraUmCoração()
 	{
 		Jogo.Carregar("JogoD");
 		Jogo.Comando("70");
@@ -169,7 +169,7 @@ public class Testes
 	}
 
 	[Fact]
-	public void J12_GameOverOrdenaOsTresMelhores()
+	public void GameOverOrdenaOsTresMelhores()
 	{
 		Menu.melhorpont1 = Menu.melhorpont2 = Menu.melhorpont3 = 0;
 		Menu.ponts11 = Menu.ponts22 = Menu.ponts33 = "             ***";
@@ -185,7 +185,7 @@ public class Testes
 	}
 
 	[Fact]
-	public void J13_PowerupsChegam()
+	public void PowerupsChegam()
 	{
 		Jogo.Carregar("JogoF");
 		Assert.Contains("powerups 0", Jogo.Comando("25"));
@@ -197,7 +197,7 @@ public class Testes
 	}
 
 	[Fact]
-	public void J14_NuvensPassam()
+	public void NuvensPassam()
 	{
 		Jogo.Carregar("JogoF");
 		Assert.Contains("nuvens 0", Jogo.Comando("55"));
